@@ -1,0 +1,104 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Shows the rating prompt once the menu is up and at least four days have passed since it was
+/// first seen or last dismissed.
+/// </summary>
+public class Estrela : MonoBehaviour {
+	
+	public string urlAndroidMarket;
+	public UIPanelManager panelManager;
+	
+	/// <summary>
+	/// Setting RateStars stops the prompt for good. On iPhone the store review page opens and the
+	/// URL is never used.
+	/// </summary>
+	void OkBotao() {
+		MainScript.SaveData();
+		PlayerPrefs.SetInt("RateStars", 1);
+		panelManager.BringIn("MENU");
+		string urlToOpen = "http://www.evvivia.com";
+		
+		if (Application.platform == RuntimePlatform.Android) {
+			urlToOpen = urlAndroidMarket;
+		}
+		else if (Application.platform == RuntimePlatform.IPhonePlayer) {
+			StoreManager.ReviewApp(MenuStore.AppID);
+			return;
+		}
+		
+		Application.OpenURL(urlToOpen);
+	}
+	
+	int diaAtual;
+	int diaAnterior;
+	int mesAnterior;
+	
+	
+	/// <summary>
+	/// Dismissing resets the four-day wait by saving today's day and month.
+	/// </summary>
+	void cancel() {
+		diaAnterior = System.DateTime.Now.Day;
+		PlayerPrefs.SetInt("RateStars_Mostrou_dia", diaAnterior);
+		mesAnterior = System.DateTime.Now.Month;
+		PlayerPrefs.SetInt("RateStars_Mostrou_mes", mesAnterior);
+		panelManager.BringIn("MENU");
+	}
+	
+	// Use this for initialization
+	void Start () {
+		if (PlayerPrefs.HasKey("RateStars")){
+			shouldDisplay = false;
+		}
+		else{
+			diaAtual = DateTime.Now.Day;
+			if (!PlayerPrefs.HasKey("RateStars_Mostrou_dia")){
+				diaAnterior = DateTime.Now.Day;
+				PlayerPrefs.SetInt("RateStars_Mostrou_dia", diaAnterior);
+				mesAnterior = DateTime.Now.Month;
+				PlayerPrefs.SetInt("RateStars_Mostrou_mes", mesAnterior);
+			}
+			else{
+				diaAnterior = PlayerPrefs.GetInt("RateStars_Mostrou_dia");
+				mesAnterior = PlayerPrefs.GetInt("RateStars_Mostrou_mes");
+			}
+			
+			// Only day-of-month is compared, so a gap across a month boundary goes negative unless
+			// one of the cases below applies. Example: saved 28, today 3 gives -25, which never
+			// shows.
+			int diasPassados = diaAtual - diaAnterior;
+			
+			// Last day of a month to the 1st counts as one day, and 1 is below 4, so the prompt
+			// still waits.
+			if (diaAtual == 1 && diaAnterior == 31){
+				diasPassados = 1;
+			}
+			else if (diaAtual == 1 && diaAnterior == 30 && (mesAnterior == 4 || mesAnterior == 6 || mesAnterior == 9 || mesAnterior == 11)){
+				diasPassados = 1;
+			}
+			else if (diaAtual == 1 && diaAnterior == 28 && mesAnterior == 2){
+				diasPassados = 1;
+			}
+			else if (diaAtual == 1 && diaAnterior == 29 && mesAnterior == 2){
+				diasPassados = 1;
+			}
+			if (diasPassados >= 4)
+				shouldDisplay = true;
+		}
+	}
+	
+	bool shouldDisplay;
+	
+	// Update is called once per frame
+	void Update () {
+		// Waits until the MENU panel is current so the prompt never covers another panel, and
+		// shows it at most once per scene load.
+		if (shouldDisplay)
+			if (panelManager.CurrentPanel.name == "MENU"){
+				shouldDisplay = false;
+				panelManager.BringIn("RATING");
+			}
+	}
+}

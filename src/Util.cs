@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class Util : MonoBehaviour {
+	
+	/// <summary>
+	/// Despite its name, this calls displayInterstitial. It needs the Android activity class and
+	/// will fail on other platforms.
+	/// </summary>
+	public static void StartBannerAdMob(){
+		AndroidJavaClass jc = new AndroidJavaClass("com.galbelor.plushninja.PlushNinjaActivity");
+		AndroidJavaObject jo = jc.CallStatic<AndroidJavaObject>("GetInstance_PlushNinjaActivity");
+		jo.Call("displayInterstitial");
+	}
+	
+	public static void CriaSolicitacaoDeAnuncio() {
+		AndroidJavaClass jc = new AndroidJavaClass("com.galbelor.plushninja.PlushNinjaActivity");
+		AndroidJavaObject jo = jc.CallStatic<AndroidJavaObject>("GetInstance_PlushNinjaActivity");
+		jo.Call("criaSolicitacaoDeAnuncio");
+	}
+}
