@@ -65,25 +65,12 @@ public class Estrela : MonoBehaviour {
 				mesAnterior = PlayerPrefs.GetInt("RateStars_Mostrou_mes");
 			}
 			
-			// Only day-of-month is compared, so a gap across a month boundary goes negative unless
-			// one of the cases below applies. Example: saved 28, today 3 gives -25, which never
-			// shows.
-			int diasPassados = diaAtual - diaAnterior;
+			// Days since the saved day and month, counted across month and year boundaries.
+			DateTime visto = new DateTime(DateTime.Now.Year, mesAnterior, 1).AddDays(diaAnterior - 1);
+			if (visto > DateTime.Today)
+				visto = visto.AddYears(-1);
+			int diasPassados = (DateTime.Today - visto).Days;
 			
-			// Last day of a month to the 1st counts as one day, and 1 is below 4, so the prompt
-			// still waits.
-			if (diaAtual == 1 && diaAnterior == 31){
-				diasPassados = 1;
-			}
-			else if (diaAtual == 1 && diaAnterior == 30 && (mesAnterior == 4 || mesAnterior == 6 || mesAnterior == 9 || mesAnterior == 11)){
-				diasPassados = 1;
-			}
-			else if (diaAtual == 1 && diaAnterior == 28 && mesAnterior == 2){
-				diasPassados = 1;
-			}
-			else if (diaAtual == 1 && diaAnterior == 29 && mesAnterior == 2){
-				diasPassados = 1;
-			}
 			if (diasPassados >= 4)
 				shouldDisplay = true;
 		}

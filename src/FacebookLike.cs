@@ -49,22 +49,12 @@ public class FacebookLike : MonoBehaviour {
 				mesAnterior = PlayerPrefs.GetInt("FBLike_Mostrou_Mes");
 			}
 			
-			// Day-only difference: across most month boundaries it goes negative and the prompt is
-			// not shown.
-			int diasPassados = diaAtual - diaAnterior;
+			// Days since the saved day and month, counted across month and year boundaries.
+			DateTime visto = new DateTime(DateTime.Now.Year, mesAnterior, 1).AddDays(diaAnterior - 1);
+			if (visto > DateTime.Today)
+				visto = visto.AddYears(-1);
+			int diasPassados = (DateTime.Today - visto).Days;
 			
-			if (diaAtual == 1 && diaAnterior == 31){
-				diasPassados = 1;
-			}
-			else if (diaAtual == 1 && diaAnterior == 30 && (mesAnterior == 4 || mesAnterior == 6 || mesAnterior == 9 || mesAnterior == 11)){
-				diasPassados = 1;
-			}
-			else if (diaAtual == 1 && diaAnterior == 28 && mesAnterior == 2){
-				diasPassados = 1;
-			}
-			else if (diaAtual == 1 && diaAnterior == 29 && mesAnterior == 2){
-				diasPassados = 1;
-			}
 			// Two or more days since first seen or dismissed.
 			if (diasPassados >= 2)
 				shouldDisplay = true;

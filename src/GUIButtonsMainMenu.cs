@@ -254,8 +254,7 @@ public class GUIButtonsMainMenu : MonoBehaviour {
 			MainScript.LoadScene("LevelCasteloNoite");
 		}
 		else{
-			// This scene name's case differs from the other two modes.
-			MainScript.LoadScene("LevelCasteloDIA");
+			MainScript.LoadScene("LevelCasteloDia");
 		}
 		
 		AdWhirlBanner.GetInstance().SetVisible(false);

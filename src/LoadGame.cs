@@ -9,7 +9,7 @@ public class LoadGame : MonoBehaviour {
 			Application.LoadLevel(MainScript.templevel);
 		}
 		else{
-			Application.LoadLevel("menu");
+			Application.LoadLevel("Menu");
 		}
 	}
 	

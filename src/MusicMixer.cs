@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class Musicmixer : MonoBehaviour {
+public class MusicMixer : MonoBehaviour {
 	
 	public float count = 0;
 	public int index = 0;

@@ -43,8 +43,7 @@ public class VidadeRaio : MonoBehaviour {
 				if(urso){
 					
 					urso.mass=5;
-					// Random.Range with ints excludes 1, so each axis is -1 or 0.
-					urso.AddForce(new Vector3(Random.Range(-1,1),Random.Range(-1,1),Random.Range(-1,1))*10000);
+					urso.AddForce(new Vector3(Random.Range(-1f,1f),Random.Range(-1f,1f),Random.Range(-1f,1f))*10000);
 					MainScript.HitCombo();
 					zap.Play();
 

@@ -86,8 +86,7 @@ public class canhaodeurso : MonoBehaviour {
 						microdelay =0;
 
 						atualwave++;
-						// Starts at 1, so the first position is never used for bears.
-						int randnum = Random.Range(1, posicoes.Length);
+						int randnum = Random.Range(0, posicoes.Length);
 						GameObject instantiatedProjectile = (GameObject)
 							Instantiate(ursos[Random.Range(0,ursos.Length)],
 					            posicoes[randnum].position ,
