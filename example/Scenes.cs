@@ -210,8 +210,8 @@ public static class Scenes
 		canhaodeurso canhao = new GameObject("canhaodeurso").AddComponent<canhaodeurso>();
 		canhao.posicoes = Points("SpawnUrso", 0, 100, 160, 320, 480, 640, 800);
 		canhao.posicoesp = Points("SpawnPlush", 0, 100, 240, 400, 560, 720, 880);
-		canhao.ursos = new[] { Bicho("urso", null) };
-		canhao.plushes = new[] { Bicho("plush", explosao) };
+		canhao.ursos = new[] { Bicho("urso", null, 0) };
+		canhao.plushes = new[] { Bicho("plush", explosao, 0) };
 		Gerenciador g = new GameObject("Gerenciador").AddComponent<Gerenciador>();
 		g.panel = panels;
 		g.canur = canhao;
@@ -226,7 +226,7 @@ public static class Scenes
 		canhaodeursoTrain trem = new GameObject("canhaodeursoTrain").AddComponent<canhaodeursoTrain>();
 		trem.posicoes = Points("SpawnTrem", 100, 200, 0, 960);
 		trem.objective = alvos;
-		trem.ursos = canhao.ursos;
+		trem.ursos = new[] { Bicho("urso", null, 2) };
 		trem.paideurso = Obj("Ursos");
 		trem.carona = Obj("Carona", roda.transform, 0, -40).transform;
 		trem.roda = roda;
@@ -264,9 +264,11 @@ public static class Scenes
 	}
 
 	// A bear or a plush: the body with its script, and a child part that is hit, tagged by kind.
-	static GameObject Bicho(string kind, GameObject explosao) {
+	static GameObject Bicho(string kind, GameObject explosao, float drag) {
 		GameObject root = Obj(kind);
-		root.AddComponent<Rigidbody>().mass = 0.5f;
+		Rigidbody rb = root.AddComponent<Rigidbody>();
+		rb.mass = 0.5f;
+		rb.drag = drag;
 		Animated(root, "andar");
 		GameObject corpo = Obj("corpo", root.transform);
 		corpo.tag = kind;

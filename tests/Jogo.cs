@@ -18,7 +18,8 @@ static class Jogo
 	}
 
 	// A new launch of the app on the save that is there.
-	public static void Launch() {
+	public static void Launch(int frames = 2) {
+		com.openfeint.unity.OpenFeintPlugin.initialized = false;
 		MainScript.LoadData();
 		MainScript.noAds = false;
 		MainScript.templevel = null;
@@ -27,7 +28,30 @@ static class Jogo
 		output = new StringWriter();
 		Console.SetOut(output);
 		Scenes.Start();
-		Program.Frames(2);
+		Program.Frames(frames);
+	}
+
+	// A level of the given mode, started from the menu.
+	public static void Level(string mode) {
+		Start();
+		Run("press GUIButtonsMainMenu " + mode, "frames 2");
+	}
+
+	// Runs frames until a bear or plush that passes the test is in view, and gives its place.
+	public static Vector3 InView<T>(Func<T, bool> wanted) where T : Component {
+		for (int i = 0; i < 3000; i++) {
+			foreach (T b in UnityEngine.Object.FindObjectsOfType(typeof(T))) {
+				Vector3 p = b.transform.position;
+				if (wanted(b) && p.x > 50 && p.x < 900 && p.y > 80 && p.y < 560 && p.z > -50) return p;
+			}
+			Host.Frame();
+		}
+		throw new Exception("none in view");
+	}
+
+	// A swipe up across the place, along the way bears and plushes fly.
+	public static void SwipeAcross(Vector3 p) {
+		Program.Swipe(new Vector2(p.x, p.y - 60), new Vector2(p.x, p.y + 60));
 	}
 
 	public static void Run(params string[] commands) {

@@ -8,6 +8,7 @@ namespace UnityEngine
 	public class Rigidbody : Component
 	{
 		public float mass = 1;
+		public float drag;
 		public bool isKinematic;
 		public Vector3 centerOfMass;
 		public Vector3 velocity;
@@ -95,6 +96,7 @@ namespace UnityEngine
 				if (!rb || !g.activeInHierarchy) continue;
 				if (!rb.isKinematic) {
 					rb.velocity += (rb.force / rb.mass + gravity) * dt;
+					rb.velocity *= Mathf.Clamp01(1 - rb.drag * dt);
 					g.transform.position += rb.velocity * dt;
 				}
 				rb.force = Vector3.zero;

@@ -6,7 +6,8 @@ namespace com.openfeint.unity
 {
 	public class OpenFeintPlugin
 	{
-		static bool initialized;
+		// Signed in for the life of the app's process.
+		public static bool initialized;
 
 		public static void init(string appName, string key, string secret, string id, int options) {
 			initialized = true;
