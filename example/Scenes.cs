@@ -245,11 +245,12 @@ public static class Scenes
 		traps.Arrow = Flechas();
 		traps.Nets = Rede();
 
-		GameObject invasao = Obj("Invasao", null, 480, -1060, 100);
-		Sphere(invasao, 1000, true);
+		// Kill zones below the play area: spheres so large that their tops are flat, at -60 and -100.
+		GameObject invasao = Obj("Invasao", null, 480, -100060, 100);
+		Sphere(invasao, 100000, true);
 		invasao.AddComponent<Invasao>();
-		GameObject everydie = Obj("Everydie", null, 480, -2100, 100);
-		Sphere(everydie, 2000, true);
+		GameObject everydie = Obj("Everydie", null, 480, -100100, 100);
+		Sphere(everydie, 100000, true);
 		everydie.AddComponent<Everydie>();
 
 		Obj("Ceu").AddComponent<Renderer>().gameObject.AddComponent<MoveTextureX>();

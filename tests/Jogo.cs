@@ -37,6 +37,13 @@ static class Jogo
 		Run("press GUIButtonsMainMenu " + mode, "frames 2");
 	}
 
+	public static void Until(Func<bool> done, int maxFrames = 3000) {
+		for (int i = 0; !done(); i++) {
+			if (i == maxFrames) throw new Exception("not within " + maxFrames + " frames");
+			Host.Frame();
+		}
+	}
+
 	// Runs frames until a bear or plush that passes the test is in view, and gives its place.
 	public static Vector3 InView<T>(Func<T, bool> wanted) where T : Component {
 		for (int i = 0; i < 3000; i++) {
