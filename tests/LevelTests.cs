@@ -154,8 +154,8 @@ public class LevelTests
 		Jogo.Until(() => Count(typeof(VidadeFlecha)) == 0, 300);
 		Jogo.Run("frames 250", "press TrapInstantiador TwisterAction");
 		Assert.Equal(1, MainScript.totalTwisters);
-		Jogo.Run("frames 1");
-		Assert.NotNull(GameObject.Find("twister"));
+		// The twister throws the cannon's bears up, faster than their own jump.
+		Jogo.Until(() => Object.FindObjectsOfType(typeof(VidadeUrso)).Cast<VidadeUrso>().Any(u => !u.objective && u.rigidbody.velocity.y > 200));
 	}
 
 	[Fact]

@@ -29,7 +29,6 @@ namespace UnityEngine
 		}
 
 		public void Call(string methodName, params object[] args) { Invoke(methodName, args); }
-		public T Call<T>(string methodName, params object[] args) { return Wrap<T>(Invoke(methodName, args)); }
 		public void Dispose() { }
 	}
 

@@ -122,7 +122,7 @@ namespace UnityEngine
 		static System.Random generator = new System.Random();
 		// The upper bound is excluded for ints and included for floats.
 		public static int Range(int min, int max) { return max <= min ? min : generator.Next(min, max); }
-		public static float Range(float min, float max) { return min + (float)generator.NextDouble() * (max - min); }
+		public static float Range(float min, float max) { return min + (max - min) * generator.Next(0x1000001) / (float)0x1000000; }
 	}
 
 	public struct Ray

@@ -112,8 +112,6 @@ namespace UnityEngine
 		public bool active = true;
 		public Transform transform { get; private set; }
 
-		public GameObject() : this("New Game Object") { }
-
 		public GameObject(string name) {
 			this.name = name;
 			transform = new Transform();
@@ -174,7 +172,7 @@ namespace UnityEngine
 		internal GameObject owner;
 		public GameObject gameObject { get { return owner; } }
 		public Transform transform { get { return owner.transform; } }
-		public string tag { get { return owner.tag; } set { owner.tag = value; } }
+		public string tag { get { return owner.tag; } }
 		public override string name { get { return owner.name; } set { owner.name = value; } }
 		public T GetComponent<T>() where T : Component { return owner.GetComponent<T>(); }
 		public Rigidbody rigidbody { get { return owner.rigidbody; } }
