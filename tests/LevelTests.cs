@@ -15,7 +15,7 @@ public class LevelTests
 		Jogo.Run("press GUIButtonsMainMenu TimeMode", "frames 3");
 		Assert.Equal(5, MainScript.deadbplushes);
 		Assert.Equal(0, MainScript.extraLifes);
-		Assert.Contains("ad requested", Jogo.Printed);
+		Assert.Contains("criaSolicitacaoDeAnuncio", Jogo.Printed);
 		Jogo.Run("frames 50");
 		Assert.Equal(179, MainScript.timegame, 0);
 		Assert.StartsWith("2:5", Jogo.Label("Time"));

@@ -8,7 +8,7 @@ public class SaveTests
 		Jogo.Start();
 		Assert.True(PlayerPrefs.HasKey("save_version"));
 		Assert.Contains("criando save", Jogo.Printed);
-		Assert.Contains("interstitial", Jogo.Printed);
+		Assert.Contains("displayInterstitial", Jogo.Printed);
 		Assert.True(AdWhirlBanner.GetInstance().visible);
 
 		MainScript.totalCoins = 700;
