@@ -83,7 +83,7 @@ public class Estrela : MonoBehaviour {
 		// Waits until the MENU panel is current so the prompt never covers another panel, and
 		// shows it at most once per scene load.
 		if (shouldDisplay)
-			if (panelManager.CurrentPanel.name == "MENU"){
+			if (panelManager.CurrentPanel && panelManager.CurrentPanel.name == "MENU"){
 				shouldDisplay = false;
 				panelManager.BringIn("RATING");
 			}

@@ -66,7 +66,7 @@ public class FacebookLike : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if (shouldDisplay)
-			if (panelManager.CurrentPanel.name == "MENU"){
+			if (panelManager.CurrentPanel && panelManager.CurrentPanel.name == "MENU"){
 				shouldDisplay = false;
 				panelManager.BringIn("FACEBOOK");
 			}

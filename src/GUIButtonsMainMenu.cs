@@ -13,7 +13,7 @@ public class GUIButtonsMainMenu : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if (Input.GetKeyDown(KeyCode.Escape)){
+		if (Input.GetKeyDown(KeyCode.Escape) && panelManager.CurrentPanel){
 			if (panelManager.CurrentPanel.name == "SHOP"){
 				ShopBack();
 			}

@@ -52,9 +52,9 @@ public class GameplayWallHUD : MonoBehaviour {
 
 
 
-		// Escape toggles pause; the actual timeScale change happens below every frame, so paused
-		// stays frozen even if other scripts set timeScale.
-		if(Input.GetKeyDown(KeyCode.Escape)) { 
+		// Escape toggles pause, except on the end-of-level panel; the actual timeScale change happens
+		// below every frame, so paused stays frozen even if other scripts set timeScale.
+		if(Input.GetKeyDown(KeyCode.Escape) && !MainScript.endoflevel) { 
 
 			if(!paused)
 			{
@@ -217,8 +217,8 @@ public class GameplayWallHUD : MonoBehaviour {
 				
 			}
 
-			// After a combo prize, timeScale is 1 for one second, then set to 2.
-			if(slowmotion)
+			// After a combo prize, timeScale is 1 for one second, then set to 2; a pause holds it.
+			if(slowmotion && !paused)
 			{
 				timeslow+= Time.deltaTime;
 

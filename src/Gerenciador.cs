@@ -73,7 +73,7 @@ public class Gerenciador : MonoBehaviour {
 
 		}
 		if(MainScript.GameMode == 2){
-			if(Time.timeScale < 4){
+			if(Time.timeScale < 4 && Time.timeScale > 0){
 				// Insane mode speeds up with the spawner's time chance, e.g. ChancedeTempo 120
 				// gives 2 + 2 = 4.
 				Time.timeScale = 2 + (canur.ChancedeTempo/60);
@@ -169,7 +169,8 @@ public class Gerenciador : MonoBehaviour {
 		
 		// Losing all lives plays 1.5 s of half-speed before the end panel.
 		if(MainScript.deadbplushes < 1){
-			Time.timeScale =0.5f;
+			if(Time.timeScale > 0)
+				Time.timeScale =0.5f;
 			
 			timetoend-= Time.deltaTime;			
 			if(timetoend <0){

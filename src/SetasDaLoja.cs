@@ -18,7 +18,8 @@ public class SetasDaLoja : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Other indices leave the arrows as they were.
+		// Other indices, and no current panel mid-transition, leave the arrows as they were.
+		if(!PanelManager.CurrentPanel) return;
 		if(PanelManager.CurrentPanel.index == 1){
 			Esquerda.SetActiveRecursively(false);
 		}

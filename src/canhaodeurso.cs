@@ -128,13 +128,11 @@ public class canhaodeurso : MonoBehaviour {
 			
 			for (int i=0; i<=instanturso; i++) {
 				// Wraps to the first plush position when the group would run past the array end.
-				if(escolha+i > posicoesp.Length-1){
-					escolha = 0;
-				}
+				int posicao = (escolha+i) % posicoesp.Length;
 				GameObject instantiatedProjectile = (GameObject)
 					Instantiate(plushes[Random.Range(0,plushes.Length)],
-					            posicoesp[escolha+i].position ,
-					            posicoesp[escolha+i].rotation);				
+					            posicoesp[posicao].position ,
+					            posicoesp[posicao].rotation);				
 				// Plushes jump with half the bear force.
 				instantiatedProjectile.rigidbody.AddRelativeForce(Vector3.up * jumpforce/2);
 			}

@@ -53,6 +53,8 @@ public class LevelTests
 		Jogo.Run("frames 1");
 		Assert.Equal(3, Time.timeScale);
 		Assert.True(canhao.ChancedeQuantidade >= 80);
+		Jogo.Run("key Escape", "frames 2");
+		Assert.Equal(0, Time.timeScale);
 	}
 
 	[Fact]

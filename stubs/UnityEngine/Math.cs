@@ -111,6 +111,7 @@ namespace UnityEngine
 		public const float Rad2Deg = (float)(180 / Math.PI);
 		public static float Abs(float f) { return Math.Abs(f); }
 		public static float Max(float a, float b) { return Math.Max(a, b); }
+		public static float Round(float f) { return (float)Math.Round(f); }
 		public static float Clamp01(float t) { return t < 0 ? 0 : t > 1 ? 1 : t; }
 		public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
 		public static float Repeat(float t, float length) { return t - (float)Math.Floor(t / length) * length; }
