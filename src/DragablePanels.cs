@@ -117,7 +117,7 @@ public class DragablePanels : MonoBehaviour {
 							if (prevdelta < 0){
 								manager.MoveForward();
 								if(loja){
-								right.active=true;
+								left.active=true;
 								
 								print ("direita2");	
 								}
@@ -125,7 +125,7 @@ public class DragablePanels : MonoBehaviour {
 							else{
 								manager.MoveBack();
 								if(loja){
-								left.active =true;
+								right.active =true;
 								
 								print ("esquerda2");	
 								}

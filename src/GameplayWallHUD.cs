@@ -147,7 +147,6 @@ public class GameplayWallHUD : MonoBehaviour {
 		paused = true;
 
 
-		CountFinaltime++;
 	
 
 			totalscore.Text = MainScript.score.ToString();
@@ -162,7 +161,7 @@ public class GameplayWallHUD : MonoBehaviour {
 			int bestscoreshowed = (MainScript.score * MainScript.maxcombo)/(MainScript.missedbears+1);
 
 
-		CountFinaltime+= Time.deltaTime;
+		CountFinaltime+= Time.unscaledDeltaTime;
 
 				if(MainScript.GameMode==0  || MainScript.GameMode==2){
 					int coinsss =MainScript.maxcombo*10;
@@ -187,14 +186,14 @@ public class GameplayWallHUD : MonoBehaviour {
 
 		totalcoins.Text = MainScript.totalCoins.ToString();
 
-				// Counts the shown total up every 0.2 s by 1 plus 1% of the current value,
-				// otherwise snaps to the final score and flags saving.
+				// Counts the shown total up every 0.2 s of real time (the end panel pauses) by 1 plus
+				// 1% of the current value; once it gets there, snaps to the final score and flags saving.
 				if(MainScript.totalLevelScore< bestscoreshowed && CountFinaltime>0.2f)
 				{
 					MoedaSound.Play();
 					CountFinaltime=0;
 					MainScript.totalLevelScore+= 1+(MainScript.totalLevelScore/100);
-				}else
+				}else if(MainScript.totalLevelScore>= bestscoreshowed)
 				{
 					MainScript.totalLevelScore= bestscoreshowed;
 					MainScript.Timetosavelevel = true;
