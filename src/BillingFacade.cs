@@ -38,7 +38,7 @@ public class BillingFacade : IDisposable
         // Short-circuit: when the device is offline the Java side is never asked, so no purchase
         // request is sent and false comes back without touching the store.
         return Application.internetReachability != NetworkReachability.NotReachable
-          && (bool)cls_BillingManager.CallStatic<bool>("requestPurchase", id);
+          && cls_BillingManager.CallStatic<bool>("requestPurchase", id);
     }
 
     public void Dispose()

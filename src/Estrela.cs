@@ -31,7 +31,6 @@ public class Estrela : MonoBehaviour {
 		Application.OpenURL(urlToOpen);
 	}
 	
-	int diaAtual;
 	int diaAnterior;
 	int mesAnterior;
 	
@@ -53,7 +52,6 @@ public class Estrela : MonoBehaviour {
 			shouldDisplay = false;
 		}
 		else{
-			diaAtual = DateTime.Now.Day;
 			if (!PlayerPrefs.HasKey("RateStars_Mostrou_dia")){
 				diaAnterior = DateTime.Now.Day;
 				PlayerPrefs.SetInt("RateStars_Mostrou_dia", diaAnterior);

@@ -9,7 +9,6 @@ public class FacebookLike : MonoBehaviour {
 	
 	public UIPanelManager panelManager;
 	public int moedasDadas;
-	int diaAtual;
 	int diaAnterior;
 	int mesAnterior;
 	
@@ -37,7 +36,6 @@ public class FacebookLike : MonoBehaviour {
 			shouldDisplay = false;
 		}
 		else{
-			diaAtual = DateTime.Now.Day;
 			if (!PlayerPrefs.HasKey("FBLike_Mostrou_Dia")){
 				diaAnterior = DateTime.Now.Day;
 				PlayerPrefs.SetInt("FBLike_Mostrou_Dia", diaAnterior);

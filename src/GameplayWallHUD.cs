@@ -99,7 +99,6 @@ public class GameplayWallHUD : MonoBehaviour {
 		Twisters.Text = MainScript.totalTwisters.ToString();
 		Nets.Text     = MainScript.totalTeslas.ToString();
 		Arrows.Text   = MainScript.totalShurikens.ToString();
-		int combo=0;
 		if(MainScript.combocounter > 1){
 			ComboCounter.Text = "X "+MainScript.combocounter.ToString();
 
@@ -125,7 +124,6 @@ public class GameplayWallHUD : MonoBehaviour {
 				}			
 
 			}
-			combo = MainScript.combocounter;
 		}else{
 			// A combo of 1 or less resets the prize ladder so thresholds fire again on the next
 			// combo.
@@ -254,7 +252,7 @@ public class GameplayWallHUD : MonoBehaviour {
 
 
 		if(MainScript.deadbplushes>3){
-		MainScript.extraLifes =(int)MainScript.deadbplushes -3;
+		MainScript.extraLifes =MainScript.deadbplushes -3;
 		}
 	
 		Application.LoadLevel(Application.loadedLevel);
@@ -282,7 +280,7 @@ public class GameplayWallHUD : MonoBehaviour {
 		Time.timeScale =currenttime;
 
 		if(MainScript.deadbplushes>3){
-			MainScript.extraLifes =(int)(MainScript.deadbplushes -3);
+			MainScript.extraLifes =MainScript.deadbplushes -3;
 		}
 
 		MainScript.LoadScene("Menu");

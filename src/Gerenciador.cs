@@ -25,7 +25,7 @@ public class Gerenciador : MonoBehaviour {
 		MainScript.deadbears =0;
 		MainScript.score =0;
 		// Starting lives are 3 plus any carried extra lives, which are then consumed.
-		MainScript.deadbplushes = 3+(int)MainScript.extraLifes;
+		MainScript.deadbplushes = 3+MainScript.extraLifes;
 		MainScript.extraLifes=0;
 		MainScript.lostbplush=0;
 		MainScript.missedbears =0;
@@ -65,7 +65,7 @@ public class Gerenciador : MonoBehaviour {
 
 				panel.BringIn(2);
 				if(MainScript.deadbplushes >3){
-				MainScript.extraLifes =(int)MainScript.deadbplushes -3;
+				MainScript.extraLifes =MainScript.deadbplushes -3;
 				}
 		
 			}
@@ -104,10 +104,9 @@ public class Gerenciador : MonoBehaviour {
 		// more per bear.
 		if(deadold < MainScript.deadbears|| comboold < MainScript.combocounter )
 		{
-			int tmpscore = MainScript.combocounter;
 			comboold = MainScript.combocounter;
 			deadold = MainScript.deadbears;
-			MainScript.score += tmpscore;
+			MainScript.score += MainScript.combocounter;
 		}
 
 

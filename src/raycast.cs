@@ -110,12 +110,11 @@ public class raycast : MonoBehaviour
 								rastrot [i] += Time.deltaTime;
 								// The previous finger position is rebuilt from this frame's delta.
 								Vector3 oldp=Input.touches [i].position - Input.touches [i].deltaPosition;
-								float dist=Vector3.Distance (oldp, (Vector3)Input.touches [i].position);
 								
 									if (Input.touches [i].phase == TouchPhase.Moved) {
 									Vector3 pp= Vector3.zero;
 								for (float lerp =0; lerp<1; lerp+=.05f) {
-												Ray ray = Camera.main.ScreenPointToRay (Vector3.Lerp (oldp, (Vector3)Input.touches [i].position, lerp));
+												Ray ray = Camera.main.ScreenPointToRay (Vector3.Lerp (oldp, Input.touches [i].position, lerp));
 												RaycastHit hit;
 												if (Physics.Raycast (ray, out hit, 5000)) {
 														Debug.DrawLine (ray.origin, hit.point);
