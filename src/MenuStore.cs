@@ -87,16 +87,16 @@ public class MenuStore : MonoBehaviour {
 	public static string GetPackName(int packID){
 		string packName = string.Empty;
 		switch (packID){
-			case 1:				
+			case (int)ItemToBuy.Pack1K:				
 				packName = PACK_1K_CASH;
 				break;
-			case 2:				
+			case (int)ItemToBuy.Pack5K:				
 				packName = PACK_5K_CASH;
 				break;
-			case 3:				
+			case (int)ItemToBuy.Pack20K:				
 				packName = PACK_20K_CASH;
 				break;
-			case 4:				
+			case (int)ItemToBuy.NoAds:				
 				packName = NoAds;
 				break;
 			default:			
