@@ -11,8 +11,8 @@ public class AnimationRepeteco : MonoBehaviour
 	// Plays a random clip once diferencatime seconds have passed since the last one.
 	if(Time.timeSinceLevelLoad>time+diferencatime)
 		{
-			int ramd=Random.Range(0,names.Length);
-		animation.Play(names[ramd]);
+			int indice=Random.Range(0,names.Length);
+		animation.Play(names[indice]);
 	    time=Time.timeSinceLevelLoad;
 		}
 	}

@@ -32,7 +32,7 @@ public class GameplayWallHUD : MonoBehaviour {
 
 	private float movetime = 0;
 	private Vector3 combopaiinicial ;
-	private float currenttime = 2;
+	private float levelTimeScale = 2;
 
 	
 	private int atualcombo = 0;
@@ -42,7 +42,7 @@ public class GameplayWallHUD : MonoBehaviour {
 	public UIPanelManager panelManager;
 	// Use this for initialization
 	void Start () {
-		currenttime = Time.timeScale;
+		levelTimeScale = Time.timeScale;
 		MainScript.combocounter =0;
 		combopaiinicial = Combopai.transform.position;
 	}
@@ -77,7 +77,7 @@ public class GameplayWallHUD : MonoBehaviour {
 			Time.timeScale =0;
 		}else
 		{
-			Time.timeScale =currenttime;
+			Time.timeScale =levelTimeScale;
 		}
 
 		Kills.Text = MainScript.score.ToString();
@@ -156,14 +156,14 @@ public class GameplayWallHUD : MonoBehaviour {
 
 			// Final score, e.g. 200 points with best combo 5 and 3 misses gives 200*5/4 = 250; the
 			// +1 avoids division by zero with no misses.
-			int bestscoreshowed = (MainScript.score * MainScript.maxcombo)/(MainScript.missedbears+1);
+			int finalScore = (MainScript.score * MainScript.maxcombo)/(MainScript.missedbears+1);
 
 
 		CountFinaltime+= Time.unscaledDeltaTime;
 
 				if(MainScript.GameMode==0  || MainScript.GameMode==2){
-					int coinsss =MainScript.maxcombo*10;
-					coinswon.Text = coinsss.ToString();
+					int moedasGanhas =MainScript.maxcombo*10;
+					coinswon.Text = moedasGanhas.ToString();
 					// Runs every frame at level end, so processouMoedas ensures coins are credited
 					// only once.
 					if(!processouMoedas)
@@ -173,8 +173,8 @@ public class GameplayWallHUD : MonoBehaviour {
 					}
 				}else
 				if(MainScript.GameMode==1){
-					int coinsss =MainScript.maxcombo*5;
-					coinswon.Text = coinsss.ToString();
+					int moedasGanhas =MainScript.maxcombo*5;
+					coinswon.Text = moedasGanhas.ToString();
 					if(!processouMoedas)
 					{
 						MainScript.totalCoins+=MainScript.maxcombo*5;
@@ -186,14 +186,14 @@ public class GameplayWallHUD : MonoBehaviour {
 
 				// Counts the shown total up every 0.2 s of real time (the end panel pauses) by 1 plus
 				// 1% of the current value; once it gets there, snaps to the final score and flags saving.
-				if(MainScript.totalLevelScore< bestscoreshowed && CountFinaltime>0.2f)
+				if(MainScript.totalLevelScore< finalScore && CountFinaltime>0.2f)
 				{
 					MoedaSound.Play();
 					CountFinaltime=0;
 					MainScript.totalLevelScore+= 1+(MainScript.totalLevelScore/100);
-				}else if(MainScript.totalLevelScore>= bestscoreshowed)
+				}else if(MainScript.totalLevelScore>= finalScore)
 				{
-					MainScript.totalLevelScore= bestscoreshowed;
+					MainScript.totalLevelScore= finalScore;
 					MainScript.Timetosavelevel = true;
 
 				}
@@ -201,7 +201,7 @@ public class GameplayWallHUD : MonoBehaviour {
 				// Holding the mouse button skips the count-up animation.
 				if(Input.GetMouseButton(0))
 				{
-					MainScript.totalLevelScore=bestscoreshowed;
+					MainScript.totalLevelScore=finalScore;
 					MainScript.Timetosavelevel = true;
 				}
 
@@ -248,7 +248,7 @@ public class GameplayWallHUD : MonoBehaviour {
 	public void Restart()
 	{
 
-		Time.timeScale =currenttime;
+		Time.timeScale =levelTimeScale;
 
 
 		if(MainScript.deadbplushes>3){
@@ -263,7 +263,7 @@ public class GameplayWallHUD : MonoBehaviour {
 
 
 
-		Time.timeScale =currenttime;
+		Time.timeScale =levelTimeScale;
 
 
 		Application.LoadLevel(Application.loadedLevel);
@@ -277,7 +277,7 @@ public class GameplayWallHUD : MonoBehaviour {
 
 
 
-		Time.timeScale =currenttime;
+		Time.timeScale =levelTimeScale;
 
 		if(MainScript.deadbplushes>3){
 			MainScript.extraLifes =MainScript.deadbplushes -3;

@@ -84,17 +84,17 @@ public class Gerenciador : MonoBehaviour {
 		//selecionando a dificuldade pelo tempo
 		dificulttimer+=Time.deltaTime*MainScript.progressivedificulty;
 		
-		// td is 0 until dificulttimer passes 1, so spawn chances rise by 1 about every
+		// aumento is 0 until dificulttimer passes 1, so spawn chances rise by 1 about every
 		// 1/progressivedificulty seconds.
-		int td= (int)dificulttimer;
+		int aumento= (int)dificulttimer;
  
 		
 
-		canur.ChancedeQuantidade+=td;
-		canur.ChancedeTempo+=td;
+		canur.ChancedeQuantidade+=aumento;
+		canur.ChancedeTempo+=aumento;
 
-		canur.ChancedeQuantidadeP+=td;
-		canur.ChancedeTempoP+=td;
+		canur.ChancedeQuantidadeP+=aumento;
+		canur.ChancedeTempoP+=aumento;
 		
 		if(dificulttimer>1){
 			dificulttimer=0;		

@@ -16,11 +16,11 @@ public class TRocaCoisadaEZgui : MonoBehaviour
 		if(Executaae){
 			Executaae=false;
 		UIBtnChangePanel[] objs = FindObjectsOfType(typeof(UIBtnChangePanel)) as UIBtnChangePanel[];
-			foreach (UIBtnChangePanel cnf in objs)
-				cnf.whenToInvoke=POINTER_INFO.INPUT_EVENT.PRESS;
+			foreach (UIBtnChangePanel btn in objs)
+				btn.whenToInvoke=POINTER_INFO.INPUT_EVENT.PRESS;
 		
-		UIButton[] btsn = FindObjectsOfType(typeof(UIButton)) as UIButton[];
-			foreach (UIButton b in btsn)
+		UIButton[] buttons = FindObjectsOfType(typeof(UIButton)) as UIButton[];
+			foreach (UIButton b in buttons)
 				b.whenToInvoke=POINTER_INFO.INPUT_EVENT.PRESS;
 		}
 	}

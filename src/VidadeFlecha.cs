@@ -3,13 +3,13 @@ using UnityEngine;
 public class VidadeFlecha : MonoBehaviour {
 private float Tempodevida = 3f;
 	GameObject alvo;
-	float zcood;
+	float zcoord;
 	public AudioSource cut;
 
 	private bool once= true;
 	// Use this for initialization
 	void Start () {
-		zcood = transform.position.z;
+		zcoord = transform.position.z;
 
 		GameObject[] ursos = GameObject.FindGameObjectsWithTag("urso");
 		foreach(GameObject urso in ursos){
@@ -30,8 +30,8 @@ private float Tempodevida = 3f;
 		}
 
 		// Once the arrow stops moving forward in z, it drops its target and just pushes forward.
-		if(transform.position.z  >= zcood){
-		zcood = transform.position.z;
+		if(transform.position.z  >= zcoord){
+		zcoord = transform.position.z;
 
 
 		}else{
