@@ -83,7 +83,7 @@ public static class Program
 		line("noAds", MainScript.noAds);
 		if (Application.loadedLevelName.StartsWith("Level")) {
 			line("mode", MainScript.GameMode);
-			line("lives", MainScript.deadbplushes);
+			line("lives", MainScript.lives);
 			line("score", MainScript.score);
 			line("combo", MainScript.combocounter);
 			line("max combo", MainScript.maxcombo);

@@ -93,8 +93,8 @@ public class GameplayWallHUD : MonoBehaviour {
 		}
 		// Lives can drop below zero after several plush losses in one frame, so negative values
 		// are not shown.
-		if(MainScript.deadbplushes >-1){
-			Lives.Text = MainScript.deadbplushes.ToString();
+		if(MainScript.lives >-1){
+			Lives.Text = MainScript.lives.ToString();
 		}
 		Twisters.Text = MainScript.totalTwisters.ToString();
 		Nets.Text     = MainScript.totalTeslas.ToString();
@@ -251,8 +251,8 @@ public class GameplayWallHUD : MonoBehaviour {
 		Time.timeScale =levelTimeScale;
 
 
-		if(MainScript.deadbplushes>3){
-		MainScript.extraLifes =MainScript.deadbplushes -3;
+		if(MainScript.lives>3){
+		MainScript.extraLifes =MainScript.lives -3;
 		}
 	
 		Application.LoadLevel(Application.loadedLevel);
@@ -279,8 +279,8 @@ public class GameplayWallHUD : MonoBehaviour {
 
 		Time.timeScale =levelTimeScale;
 
-		if(MainScript.deadbplushes>3){
-			MainScript.extraLifes =MainScript.deadbplushes -3;
+		if(MainScript.lives>3){
+			MainScript.extraLifes =MainScript.lives -3;
 		}
 
 		MainScript.LoadScene("Menu");

@@ -25,7 +25,7 @@ public class Gerenciador : MonoBehaviour {
 		MainScript.deadbears =0;
 		MainScript.score =0;
 		// Starting lives are 3 plus any carried extra lives, which are then consumed.
-		MainScript.deadbplushes = 3+MainScript.extraLifes;
+		MainScript.lives = 3+MainScript.extraLifes;
 		MainScript.extraLifes=0;
 		MainScript.lostbplush=0;
 		MainScript.missedbears =0;
@@ -64,8 +64,8 @@ public class Gerenciador : MonoBehaviour {
 				MainScript.endoflevel=true;
 
 				panel.BringIn(2);
-				if(MainScript.deadbplushes >3){
-				MainScript.extraLifes =MainScript.deadbplushes -3;
+				if(MainScript.lives >3){
+				MainScript.extraLifes =MainScript.lives -3;
 				}
 		
 			}
@@ -167,7 +167,7 @@ public class Gerenciador : MonoBehaviour {
 		
 		
 		// Losing all lives plays 1.5 s of half-speed before the end panel.
-		if(MainScript.deadbplushes < 1){
+		if(MainScript.lives < 1){
 			if(Time.timeScale > 0)
 				Time.timeScale =0.5f;
 			

@@ -6,7 +6,7 @@ public class MainMenuController : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		Util.StartBannerAdMob();
+		Util.DisplayInterstitial();
 		// The menu runs at double speed. TapjoyCreditsListener scales its poll interval by this.
 		Time.timeScale = 2f;
         // The static flag makes the save load only once per app run, however often the menu scene

@@ -43,7 +43,7 @@ public class MainScript : MonoBehaviour {
 	public static float timegame;
 	public static int score;
 	public static int deadbears;
-	public static int deadbplushes;
+	public static int lives;
 	public static int lostbplush;
 	public static int missedbears;
 	public static int screenSlices;

@@ -3,10 +3,10 @@ using UnityEngine;
 public class Util : MonoBehaviour {
 	
 	/// <summary>
-	/// Despite its name, this calls displayInterstitial. It needs the Android activity class and
-	/// will fail on other platforms.
+	/// Shows the activity's interstitial ad. It needs the Android activity class and will fail on
+	/// other platforms.
 	/// </summary>
-	public static void StartBannerAdMob(){
+	public static void DisplayInterstitial(){
 		AndroidJavaClass jc = new AndroidJavaClass("com.galbelor.plushninja.PlushNinjaActivity");
 		AndroidJavaObject jo = jc.CallStatic<AndroidJavaObject>("GetInstance_PlushNinjaActivity");
 		jo.Call("displayInterstitial");

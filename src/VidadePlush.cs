@@ -65,12 +65,12 @@ public class VidadePlush : MonoBehaviour {
 	// killedb guards against losing more than one life per plush.
 	if(!killedb){
 			killedb = true;
-				MainScript.deadbplushes--;
+				MainScript.lives--;
 				MainScript.lostbplush++;
 				Instantiate(Explo, transform.position, transform.rotation);
 				Destroy (this.gameObject);	
 
-			if(MainScript.deadbplushes<1){
+			if(MainScript.lives<1){
 				Time.timeScale=0.5f;
 
 

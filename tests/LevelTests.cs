@@ -13,7 +13,7 @@ public class LevelTests
 		Jogo.Start();
 		MainScript.extraLifes = 2;
 		Jogo.Run("press GUIButtonsMainMenu TimeMode", "frames 3");
-		Assert.Equal(5, MainScript.deadbplushes);
+		Assert.Equal(5, MainScript.lives);
 		Assert.Equal(0, MainScript.extraLifes);
 		Assert.Contains("criaSolicitacaoDeAnuncio", Jogo.Printed);
 		Jogo.Run("frames 50");
@@ -34,7 +34,7 @@ public class LevelTests
 		Jogo.Level("InfinityMode");
 		Jogo.Run("frames 1");
 		MainScript.timegame = 0;
-		MainScript.deadbplushes = 0;
+		MainScript.lives = 0;
 		Jogo.Run("frames 100");
 		Assert.False(MainScript.endoflevel);
 		Jogo.Run("frames 60");
@@ -65,7 +65,7 @@ public class LevelTests
 			Jogo.Level(modes[m]);
 			Jogo.Run("frames 1");
 			MainScript.maxcombo = 3;
-			MainScript.deadbplushes = 0;
+			MainScript.lives = 0;
 			Jogo.Until(() => MainScript.endoflevel);
 			Jogo.Run("frames 10");
 			Assert.Equal(3 * perCombo[m], MainScript.totalCoins);
@@ -81,7 +81,7 @@ public class LevelTests
 		Assert.Contains("OpenFeint dashboard", Jogo.Printed);
 		Jogo.Run("press GUIButtonsMainMenu InsaneMode", "frames 3");
 		MainScript.bestScoreInsaneMode = 77;
-		MainScript.deadbplushes = 0;
+		MainScript.lives = 0;
 		Jogo.Until(() => MainScript.Timetosavelevel);
 		Jogo.Run("frames 1");
 		Assert.Contains("OpenFeint score 77 to " + OpenFeintController.InsaneModeLeaderBoardID, Jogo.Printed);
@@ -116,7 +116,7 @@ public class LevelTests
 		Vector3 plush = Jogo.InView<VidadePlush>(p => true);
 		MainScript.HitCombo();
 		Jogo.SwipeAcross(plush);
-		Assert.Equal(2, MainScript.deadbplushes);
+		Assert.Equal(2, MainScript.lives);
 		Assert.Equal(0, MainScript.combocounter);
 	}
 
@@ -176,7 +176,7 @@ public class LevelTests
 		Assert.True(lowestBear > -100);
 		Assert.True(lowestPlush > -150);
 		Assert.Equal(0, MainScript.deadbears);
-		Assert.Equal(3, MainScript.deadbplushes);
+		Assert.Equal(3, MainScript.lives);
 	}
 
 	[Fact]
@@ -234,12 +234,12 @@ public class LevelTests
 		Jogo.Level("TimeMode");
 		Jogo.Run("frames 1");
 		string scene = Application.loadedLevelName;
-		MainScript.deadbplushes = 4;
+		MainScript.lives = 4;
 		Jogo.Run("press GameplayWallHUD Restart", "frames 2");
 		Assert.Equal(scene, Application.loadedLevelName);
-		Assert.Equal(4, MainScript.deadbplushes);
+		Assert.Equal(4, MainScript.lives);
 		Jogo.Run("press GameplayWallHUD Retry", "frames 2");
-		Assert.Equal(3, MainScript.deadbplushes);
+		Assert.Equal(3, MainScript.lives);
 		Jogo.Run("press GameplayWallHUD Menu", "frames 3");
 		Assert.Equal("Menu", Application.loadedLevelName);
 		Assert.Equal("MENU", Jogo.Panel);
